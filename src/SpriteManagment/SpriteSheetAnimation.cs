@@ -52,9 +52,8 @@ namespace GauntletFramework.SpriteManagment
 
         public void SetRandomFrame()
         {
-            // Random.Next excludes its upper bound, so EndFrame is never chosen as the starting
-            // frame.
-            CurrentFrame = GameRoot.Rand.Next(StartFrame, EndFrame);
+            // Rand.Next includes its upper bound, so any frame up to EndFrame can be the start.
+            CurrentFrame = Rand.Next(StartFrame, EndFrame);
         }
 
 

@@ -71,7 +71,7 @@ namespace GauntletFramework.StateManagment
             var Orientation = PeekState().GameOrientation;
             // Horizontal and Vertical force an 800x480 or 480x800 back buffer; Both only widens
             // the allowed orientations and keeps the current buffer size.
-            if (Orientation == GameOrientation.Horizontol)
+            if (Orientation == GameOrientation.Horizontal)
             {
                 var Graphs = StaticGame.Game.graphics;
                 Graphs.PreferredBackBufferWidth = 800;
@@ -129,7 +129,7 @@ namespace GauntletFramework.StateManagment
                 StaticGame.BasicInput.PhoneInputState = PeekState().DefualtPhoneInputState;
 
                 var Orientation = PeekState().GameOrientation;
-                if (Orientation == GameOrientation.Horizontol)
+                if (Orientation == GameOrientation.Horizontal)
                 {
                     var Graphs = StaticGame.Game.graphics;
                     Graphs.PreferredBackBufferWidth = 800;
@@ -186,7 +186,7 @@ namespace GauntletFramework.StateManagment
             StaticGame.BasicInput.PhoneInputState = PeekState().DefualtPhoneInputState;
 
             var Orientation = PeekState().GameOrientation;
-            if (Orientation == GameOrientation.Horizontol)
+            if (Orientation == GameOrientation.Horizontal)
             {
                 var Graphs = StaticGame.Game.graphics;
                 Graphs.PreferredBackBufferWidth = 800;

@@ -51,7 +51,7 @@ namespace GauntletFramework.Games.TestGame6
                 Jelly[i].SetAnimation("Jelly");
                 // A random starting frame keeps the sprites from animating in step.
                 Jelly[i].Current.SetRandomFrame();
-                Jelly[i].position = new Vector2(GameRoot.Rand.Next(0,StaticGame.ScreenSize.Width), GameRoot.Rand.Next(0,StaticGame.ScreenSize.Height));
+                Jelly[i].position = new Vector2(Rand.Next(0,StaticGame.ScreenSize.Width), Rand.Next(0,StaticGame.ScreenSize.Height));
                 ChildList.Add(Jelly[i]);
             }
 

@@ -86,7 +86,7 @@ namespace GauntletFramework.StateManagment.Menu
 
             // Draws into the game's shared SpriteBatch, so Begin must already have been called by
             // the owning state.
-            var Spritebatch = (Game as global::GNTMainGame).SpriteBatch;
+            var Spritebatch = (Game as GNTMainGame).SpriteBatch;
 
             Color ChoosedColor = DarkTextColor;
             if(selected)
@@ -134,7 +134,7 @@ namespace GauntletFramework.StateManagment.Menu
         /// </summary>
         public override void Draw(GameTime gameTime)
         {
-            var Spritebatch = (Game as global::GNTMainGame).SpriteBatch;
+            var Spritebatch = (Game as GNTMainGame).SpriteBatch;
 
             Color ChoosedColor = DarkTextColor;
 

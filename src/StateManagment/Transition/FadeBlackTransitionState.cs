@@ -27,7 +27,7 @@ namespace GauntletFramework.StateManagment.Transition
         public override void Draw ( GameTime gameTime )
         {
             base.Draw ( gameTime ) ;
-            var SpriteBatch = ( Game as global::GNTMainGame ).SpriteBatch ;
+            var SpriteBatch = ( Game as GNTMainGame ).SpriteBatch ;
             if ( Progress < 0.5f )
             {
                 SpriteBatch.Draw ( StartRenderTexture2D , StaticGame.ScreenSize , Color.White ) ;
