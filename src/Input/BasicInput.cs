@@ -396,6 +396,9 @@ namespace GauntletFramework.Input
             // untouchable.
             switch (PhoneInputState)
             {
+                case PhoneInputState.PhoneControlNone:
+                    ArrowZone = ActionZone = YesNoZone = PauseZone = new Rectangle(0, 0, 0, 0);
+                    break;
                 case PhoneInputState.PhoneControlTop:
                     // Top layout: arrows in the top-left corner, actions top-right, pause centred
                     // on the top edge.

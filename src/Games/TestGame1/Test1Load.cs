@@ -19,8 +19,7 @@ namespace GauntletFramework.Games.TestGame1
 
         protected override void LoadingFunction()
         {
-            // Reads Total on the worker thread; it is set in the constructor after the thread has
-            // started.
+            // Reads Total on the worker thread, which starts once the state is pushed.
             while (Progress < Total)
             {
                 // 100 steps of 100 ms take about 10 seconds.

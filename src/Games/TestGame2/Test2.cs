@@ -77,10 +77,13 @@ namespace GauntletFramework.Games.TestGame2
             {
                 // Cycles through the input layouts and wraps to PhoneControlNone after the enum
                 // value 5.
-                input.PhoneInputState++;
-                if ((int)input.PhoneInputState > 5)
+                if ((int)input.PhoneInputState >= 5)
                 {
                     input.PhoneInputState = PhoneInputState.PhoneControlNone;
+                }
+                else
+                {
+                    input.PhoneInputState++;
                 }
             }
 

@@ -64,7 +64,7 @@ namespace GauntletFramework.Games.TestGame6
 
             for (int i = 0; i < JellyCount; i++)
             {
-                Jelly[i].Color = new Color(1, 1, 1, 1);
+                Jelly[i].Color = Color.White;
 
                 // Both circles have radius 16, so a hit means the centres are within 32 units.
                 if (Collision2d.CollideCircle(Player.position, 16, Jelly[i].position, 16))

@@ -27,8 +27,15 @@ namespace GauntletFramework.StateManagment.Loading
             Progress = 0;
 
             LoadingThread = new Thread(LoadingFunction);
-            // The thread starts inside the base constructor, before a derived constructor has run,
-            // so Total can still be 0 when it begins.
+        }
+
+        /// <summary>
+        /// Starts the thread once the derived constructor has set Total; StateStack calls this
+        /// when the state is pushed.
+        /// </summary>
+        public override void LoadContent()
+        {
+            base.LoadContent();
             LoadingThread.Start();
         }
 
