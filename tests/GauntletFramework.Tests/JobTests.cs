@@ -167,6 +167,12 @@ namespace GauntletFramework.Tests
             Tick(5);
             Assert.Same(Game2, Stack.PeekState());
 
+            // Resumed while still fading in.
+            Hit(ref Input.ActionPause, Released);
+            Hit(ref Input.ActionPause, Released);
+            Tick(5);
+            Assert.Same(Game2, Stack.PeekState());
+
             Hit(ref Input.ActionPause, Released);
             Tick();
             Hit(ref Input.ButtonBack, Released);
@@ -222,14 +228,16 @@ namespace GauntletFramework.Tests
             }
             int Pusher = Get<int>(Game6, "JellyCollision"), Pushed = (Pusher + 1) % Jelly.Length, Touched = (Pusher + 50) % Jelly.Length;
             Jelly[Pushed].position = Jelly[Pusher].position + new Vector2(0, 10);
+            Jelly[(Pusher + 2) % Jelly.Length].position = Jelly[Pusher].position;
             Get<BasicSprite>(Game6, "Player").position = Jelly[Touched].position;
             Jelly[(Pusher + 70) % Jelly.Length].position = new Vector2(-31, 300);
 
             Tick();
-            Assert.Equal(2, Get<int>(Game6, "Collisions"));
+            Assert.Equal(3, Get<int>(Game6, "Collisions"));
             Assert.Equal(new Color(.4f, .4f, .4f, .4f), Jelly[Touched].Color);
             Assert.Equal(Color.White, Jelly[Pusher].Color);
             Assert.Equal(new Vector2(0, 4), Jelly[Pushed].velocity);
+            Assert.Equal(Vector2.Zero, Jelly[(Pusher + 2) % Jelly.Length].velocity);
             Assert.Equal(820, Jelly[(Pusher + 70) % Jelly.Length].position.X);
         }
 
@@ -239,6 +247,9 @@ namespace GauntletFramework.Tests
         public void TransitionsSwitchOrientationHalfwayAndFinishOnTheNewState(TransitionType Type, Type Expected)
         {
             Stack.TransitionType = Type;
+            var Under = new Snapshot();
+            Stack.PushState(Under);
+            Settle();
             var Game2 = new Test2();
             Stack.PushState(Game2);
             var Transition = Stack.PeekState();
@@ -246,7 +257,9 @@ namespace GauntletFramework.Tests
 
             Tick(3);
             DrawFrame();
-            Assert.NotNull(Get<RenderTarget2D>(Transition, "EndRenderTexture2D"));
+            var Target = Get<RenderTarget2D>(Transition, "EndRenderTexture2D");
+            Assert.NotNull(Target);
+            Assert.True(Under.Batch.IsDisposed);
             Assert.Equal(800, Game.GraphicsDevice.Viewport.Width);
             Tick(5);
             Assert.Same(Transition, Stack.PeekState());
@@ -254,6 +267,20 @@ namespace GauntletFramework.Tests
             DrawFrame();
             Settle();
             Assert.Same(Game2, Stack.PeekState());
+            Assert.True(Target.IsDisposed);
+        }
+
+        /// <summary>
+        /// A blank state that keeps the batch it was last drawn with.
+        /// </summary>
+        class Snapshot : State
+        {
+            public SpriteBatch Batch;
+
+            public override void Draw(GameTime gameTime)
+            {
+                Batch = StaticGame.SpriteBatch;
+            }
         }
 
         [Fact]

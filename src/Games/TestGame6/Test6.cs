@@ -78,9 +78,10 @@ namespace GauntletFramework.Games.TestGame6
                 if (i != JellyCollision && Collision2d.CollideCircle(Jelly[i].position, 16, Jelly[JellyCollision].position, 16))
                 {
                     Vector2 Dektah = Jelly[i].position - Jelly[JellyCollision].position;
-                    // Two sprites at exactly the same position give a zero vector, and normalizing
-                    // it yields NaN.
-                    Dektah.Normalize();
+                    // Two sprites at exactly the same position give a zero vector, which is left
+                    // as it is, since normalizing it yields NaN.
+                    if (Dektah != Vector2.Zero)
+                        Dektah.Normalize();
                     Jelly[i].velocity = Dektah * 4;
                     Collisions++;
                 }

@@ -60,10 +60,11 @@ namespace GauntletFramework.StateManagment.Loading
             }
 
             // Release rather than press is used so the press that opened the pause does not close
-            // it immediately.
+            // it immediately. Resuming stops any fade-in, so the fade-out can reach zero.
             if (BI.ActionPause == AdvancedButtonState.Released)
             {
                 FadeOut = true;
+                FadeIn = false;
                 BI.PhoneInputState = PhoneInputState.PhoneControlNone;
             }
 

@@ -97,11 +97,14 @@ namespace GauntletFramework.StateManagment.Transition
             }
 
             // Progress goes up by the frame time over Time, e.g. 0.25 per frame when Time is 4
-            // frames long; Time of 0 gives infinity and finishes at once.
+            // frames long; Time of 0 gives infinity and finishes at once. A finished transition
+            // is popped before it is drawn again, so its snapshots are released here.
             Progress = Progress + ((float)gameTime.ElapsedGameTime.TotalSeconds / Time);
             if (Progress > 1f)
             {
                 this.Finished = true;
+                StartRenderTexture2D?.Dispose();
+                EndRenderTexture2D?.Dispose();
             }
 
             base.Update(gameTime);
@@ -121,14 +124,15 @@ namespace GauntletFramework.StateManagment.Transition
                 StartRenderTexture2D = new RenderTarget2D(StaticGame.GraphicsDevice, StaticGame.ScreenSize.Width, StaticGame.ScreenSize.Height);
                 RenderTargetManager.SetRenderTarget(StartRenderTexture2D);
 
-                // A new SpriteBatch is needed because the caller's batch may still be open; the
-                // old batch is put back afterwards.
+                // A new SpriteBatch is needed because the caller's batch may still be open; each
+                // is disposed after its snapshot and the old batch is put back afterwards.
                 StaticGame.Game.SpriteBatch = new SpriteBatch(StaticGame.GraphicsDevice);
                 StaticGame.SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
                 // A fresh GameTime has zero elapsed time, so the states are drawn as a frozen
                 // snapshot.
                 Start.Draw(new GameTime());
                 StaticGame.SpriteBatch.End();
+                StaticGame.SpriteBatch.Dispose();
 
                 RenderTargetManager.UnSetRenderTarget();
 
@@ -139,6 +143,7 @@ namespace GauntletFramework.StateManagment.Transition
                 StaticGame.SpriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
                 End.Draw(new GameTime());
                 StaticGame.SpriteBatch.End();
+                StaticGame.SpriteBatch.Dispose();
 
                 RenderTargetManager.UnSetRenderTarget();
 
