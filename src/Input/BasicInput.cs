@@ -19,7 +19,7 @@ namespace GauntletFramework.Input
         /// each only while it is still null.
         /// </summary>
         static Texture2D ActionButton;
-        static Texture2D ArrrowButton;
+        static Texture2D ArrowButton;
         static Texture2D YesNoButton;
         static Texture2D PauseButton;
         static SpriteFont DebugFont;
@@ -104,8 +104,8 @@ namespace GauntletFramework.Input
             primaryPlayer = 0;
             if (ActionButton == null)
                 ActionButton = Game.Content.Load<Texture2D>(@"GauntletBase\ActionButton");
-            if (ArrrowButton == null)
-                ArrrowButton = Game.Content.Load<Texture2D>(@"GauntletBase\ArrowButton");
+            if (ArrowButton == null)
+                ArrowButton = Game.Content.Load<Texture2D>(@"GauntletBase\ArrowButton");
             if (YesNoButton == null)
                 YesNoButton = Game.Content.Load<Texture2D>(@"GauntletBase\YesNoButton");
             if (PauseButton == null)
@@ -402,13 +402,13 @@ namespace GauntletFramework.Input
                 case PhoneInputState.PhoneControlTop:
                     // Top layout: arrows in the top-left corner, actions top-right, pause centred
                     // on the top edge.
-                    ArrowZone = new Rectangle(ss.X, ss.Y, ArrrowButton.Width, ArrrowButton.Height);
+                    ArrowZone = new Rectangle(ss.X, ss.Y, ArrowButton.Width, ArrowButton.Height);
                     ActionZone = new Rectangle(ss.X + ss.Width - ActionButton.Width, ss.Y, ActionButton.Width, ActionButton.Height);
                     YesNoZone = new Rectangle(0, 0, 0, 0);
                     PauseZone = new Rectangle(ss.X + (ss.Width - PauseButton.Width) / 2, ss.Y, PauseButton.Width, PauseButton.Height);
                     break;
                 case PhoneInputState.PhoneControlBottom:
-                    ArrowZone = new Rectangle(ss.X, ss.Y + ss.Height - ArrrowButton.Height, ArrrowButton.Width, ArrrowButton.Height);
+                    ArrowZone = new Rectangle(ss.X, ss.Y + ss.Height - ArrowButton.Height, ArrowButton.Width, ArrowButton.Height);
                     ActionZone = new Rectangle(ss.X + ss.Width - ActionButton.Width, ss.Y + ss.Height - ActionButton.Height, ActionButton.Width, ActionButton.Height);
                     YesNoZone = new Rectangle(0, 0, 0, 0);
                     PauseZone = new Rectangle(ss.X + (ss.Width - PauseButton.Width) / 2, ss.Y + ss.Height - PauseButton.Height, PauseButton.Width, PauseButton.Height);
@@ -437,7 +437,7 @@ namespace GauntletFramework.Input
             // Draws with the shared SpriteBatch, so the caller must already have called Begin on
             // it.
             SpriteBatch SB = StaticGame.SpriteBatch;
-            SB.Draw(ArrrowButton, ArrowZone, Color.White);
+            SB.Draw(ArrowButton, ArrowZone, Color.White);
             SB.Draw(ActionButton, ActionZone, Color.White);
             SB.Draw(YesNoButton, YesNoZone, Color.White);
             SB.Draw(PauseButton, PauseZone, Color.White);

@@ -54,7 +54,7 @@ namespace GauntletFramework.StateManagment
 
         public virtual bool EndTransition { get { return true; } }
 
-        public virtual PhoneInputState DefualtPhoneInputState 
+        public virtual PhoneInputState DefaultPhoneInputState 
         { 
             get { return PhoneInputState.PhoneControlNone; }
         }

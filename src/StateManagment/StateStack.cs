@@ -66,7 +66,7 @@ namespace GauntletFramework.StateManagment
 
             // Input mode and orientation follow whatever is now on top, which is the transition
             // when one was pushed.
-            StaticGame.BasicInput.PhoneInputState = PeekState().DefualtPhoneInputState;
+            StaticGame.BasicInput.PhoneInputState = PeekState().DefaultPhoneInputState;
 
             var Orientation = PeekState().GameOrientation;
             // Horizontal and Vertical force an 800x480 or 480x800 back buffer; Both only widens
@@ -126,7 +126,7 @@ namespace GauntletFramework.StateManagment
 
             if (States.Count > 0)
             {
-                StaticGame.BasicInput.PhoneInputState = PeekState().DefualtPhoneInputState;
+                StaticGame.BasicInput.PhoneInputState = PeekState().DefaultPhoneInputState;
 
                 var Orientation = PeekState().GameOrientation;
                 if (Orientation == GameOrientation.Horizontal)
@@ -183,7 +183,7 @@ namespace GauntletFramework.StateManagment
                 push(TransitionState);
             }
 
-            StaticGame.BasicInput.PhoneInputState = PeekState().DefualtPhoneInputState;
+            StaticGame.BasicInput.PhoneInputState = PeekState().DefaultPhoneInputState;
 
             var Orientation = PeekState().GameOrientation;
             if (Orientation == GameOrientation.Horizontal)

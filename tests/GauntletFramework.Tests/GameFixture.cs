@@ -106,7 +106,7 @@ namespace GauntletFramework.Tests
                 Stack.PopState(Stack.Count - StartCount);
             foreach (var Field in typeof(BasicInput).GetFields().Where(f => f.FieldType == typeof(AdvancedButtonState)))
                 Field.SetValue(Input, AdvancedButtonState.Up);
-            Input.PhoneInputState = Stack.PeekState().DefualtPhoneInputState;
+            Input.PhoneInputState = Stack.PeekState().DefaultPhoneInputState;
             Stack.TransitionType = TransitionType.Slide;
             Game.graphics.PreferredBackBufferWidth = 800;
             Game.graphics.PreferredBackBufferHeight = 480;

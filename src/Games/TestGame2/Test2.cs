@@ -23,7 +23,7 @@ namespace GauntletFramework.Games.TestGame2
         {
         }
 
-        public override PhoneInputState DefualtPhoneInputState
+        public override PhoneInputState DefaultPhoneInputState
         {
             get
             {

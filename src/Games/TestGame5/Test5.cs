@@ -18,11 +18,11 @@ namespace GauntletFramework.Games.TestGame5
 
         public Test5()
         {
-            Texture2D Spri = StaticGame.Content.Load<Texture2D> ("Games\\Test5\\Guy");
+            Texture2D PlayerTexture = StaticGame.Content.Load<Texture2D> ("Games\\Test5\\Guy");
           
             // A 4 by 4 sheet gives frames 0 to 15, which the five animations below split between
             // them.
-            PlayerSheet = new SpriteSheet(Spri, 4, 4);
+            PlayerSheet = new SpriteSheet(PlayerTexture, 4, 4);
 
             Player = new BasicSprite();
 

@@ -77,12 +77,12 @@ namespace GauntletFramework.Games.TestGame6
                 // tests to about 100 per frame.
                 if (i != JellyCollision && Collision2d.CollideCircle(Jelly[i].position, 16, Jelly[JellyCollision].position, 16))
                 {
-                    Vector2 Dektah = Jelly[i].position - Jelly[JellyCollision].position;
+                    Vector2 Delta = Jelly[i].position - Jelly[JellyCollision].position;
                     // Two sprites at exactly the same position give a zero vector, which is left
                     // as it is, since normalizing it yields NaN.
-                    if (Dektah != Vector2.Zero)
-                        Dektah.Normalize();
-                    Jelly[i].velocity = Dektah * 4;
+                    if (Delta != Vector2.Zero)
+                        Delta.Normalize();
+                    Jelly[i].velocity = Delta * 4;
                     Collisions++;
                 }
                 // Wraps around with a margin: leaving 30 units past one edge places the sprite 20

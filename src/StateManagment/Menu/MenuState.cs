@@ -28,7 +28,7 @@ namespace GauntletFramework.StateManagment.Menu
         public override bool StartTransition { get { return false; } }
         public override bool EndTransition { get { return false; } }
 
-        public override PhoneInputState DefualtPhoneInputState
+        public override PhoneInputState DefaultPhoneInputState
         {
             get{ return PhoneInputState.PhoneControlBottom; }
         }

@@ -27,23 +27,23 @@ namespace GauntletFramework.StateManagment.Menu.Menus
         public NewGameMenu()
         {
             Type StateStarter = typeof(GameStarter);
-            Assembly containsEvents = Assembly.GetExecutingAssembly();
+            Assembly GameAssembly = Assembly.GetExecutingAssembly();
 
             MenuItems.Add(new MenuItem(MenuFont, "Back", "Action Back Once", new Vector2(100f, 50f)));
 
-            float num = 100.0f;
-            foreach (var typei in containsEvents.GetExportedTypes ())
+            float ItemY = 100.0f;
+            foreach (var ExportedType in GameAssembly.GetExportedTypes ())
             {
-                if(typei.BaseType == StateStarter)
+                if(ExportedType.BaseType == StateStarter)
                 {
                     // Each starter is built once here only for its name, font and colour; choosing
                     // the item creates a new one by name.
-                    var Game = (GameStarter) Assembly.GetExecutingAssembly().CreateInstance(typei.FullName);
+                    var Starter = (GameStarter) GameAssembly.CreateInstance(ExportedType.FullName);
 
                     //add items to the menu
-                    MenuItems.Add(new MenuItem(Game.NameFont, Game.Name, typei.FullName, new Vector2(100f, num), Game.NameColor));
+                    MenuItems.Add(new MenuItem(Starter.NameFont, Starter.Name, ExportedType.FullName, new Vector2(100f, ItemY), Starter.NameColor));
                     // Items are stacked 50 pixels apart below Back.
-                    num += 50f;
+                    ItemY += 50f;
                 }
             }
         }
