@@ -29,10 +29,10 @@ namespace GauntletFramework.Input
         /// Zones start empty and are recomputed in Draw, so touch hit tests in Update use the
         /// layout from the previous Draw.
         /// </summary>
-        Rectangle ArrowZone = new Rectangle(0, 0, 0, 0);
-        Rectangle ActionZone = new Rectangle(0, 0, 0, 0);
-        Rectangle YesNoZone = new Rectangle(0, 0, 0, 0);
-        Rectangle PauseZone = new Rectangle(0, 0, 0, 0);
+        Rectangle ArrowZone = Rectangle.Empty;
+        Rectangle ActionZone = Rectangle.Empty;
+        Rectangle YesNoZone = Rectangle.Empty;
+        Rectangle PauseZone = Rectangle.Empty;
 
         /// <summary>
         /// Index into the four-slot gamepad arrays; only this pad drives the standard buttons.
@@ -397,39 +397,39 @@ namespace GauntletFramework.Input
             switch (PhoneInputState)
             {
                 case PhoneInputState.PhoneControlNone:
-                    ArrowZone = ActionZone = YesNoZone = PauseZone = new Rectangle(0, 0, 0, 0);
+                    ArrowZone = ActionZone = YesNoZone = PauseZone = Rectangle.Empty;
                     break;
                 case PhoneInputState.PhoneControlTop:
                     // Top layout: arrows in the top-left corner, actions top-right, pause centred
                     // on the top edge.
                     ArrowZone = new Rectangle(ss.X, ss.Y, ArrowButton.Width, ArrowButton.Height);
                     ActionZone = new Rectangle(ss.X + ss.Width - ActionButton.Width, ss.Y, ActionButton.Width, ActionButton.Height);
-                    YesNoZone = new Rectangle(0, 0, 0, 0);
+                    YesNoZone = Rectangle.Empty;
                     PauseZone = new Rectangle(ss.X + (ss.Width - PauseButton.Width) / 2, ss.Y, PauseButton.Width, PauseButton.Height);
                     break;
                 case PhoneInputState.PhoneControlBottom:
                     ArrowZone = new Rectangle(ss.X, ss.Y + ss.Height - ArrowButton.Height, ArrowButton.Width, ArrowButton.Height);
                     ActionZone = new Rectangle(ss.X + ss.Width - ActionButton.Width, ss.Y + ss.Height - ActionButton.Height, ActionButton.Width, ActionButton.Height);
-                    YesNoZone = new Rectangle(0, 0, 0, 0);
+                    YesNoZone = Rectangle.Empty;
                     PauseZone = new Rectangle(ss.X + (ss.Width - PauseButton.Width) / 2, ss.Y + ss.Height - PauseButton.Height, PauseButton.Width, PauseButton.Height);
                     break;
                 case PhoneInputState.PhoneControlYesNo:
-                    ArrowZone = new Rectangle(0, 0, 0, 0);
-                    ActionZone = new Rectangle(0, 0, 0, 0);
+                    ArrowZone = Rectangle.Empty;
+                    ActionZone = Rectangle.Empty;
                     // Yes/No is centred on screen and is the only control in this layout.
                     YesNoZone = new Rectangle(ss.X + (ss.Width - YesNoButton.Width) / 2, ss.Y + (ss.Height - YesNoButton.Height) / 2, YesNoButton.Width, YesNoButton.Height);
-                    PauseZone = new Rectangle(0, 0, 0, 0);
+                    PauseZone = Rectangle.Empty;
                     break;
                 case PhoneInputState.PhoneControlPauseTop:
-                    ArrowZone = new Rectangle(0, 0, 0, 0);
-                    ActionZone = new Rectangle(0, 0, 0, 0);
-                    YesNoZone = new Rectangle(0, 0, 0, 0);
+                    ArrowZone = Rectangle.Empty;
+                    ActionZone = Rectangle.Empty;
+                    YesNoZone = Rectangle.Empty;
                     PauseZone = new Rectangle(ss.X + (ss.Width - PauseButton.Width) / 2, ss.Y, PauseButton.Width, PauseButton.Height);
                     break;
                 case PhoneInputState.PhoneControlPauseBottom:
-                    ArrowZone = new Rectangle(0, 0, 0, 0);
-                    ActionZone = new Rectangle(0, 0, 0, 0);
-                    YesNoZone = new Rectangle(0, 0, 0, 0);
+                    ArrowZone = Rectangle.Empty;
+                    ActionZone = Rectangle.Empty;
+                    YesNoZone = Rectangle.Empty;
                     PauseZone = new Rectangle(ss.X + (ss.Width - PauseButton.Width) / 2, ss.Y + ss.Height - PauseButton.Height, PauseButton.Width, PauseButton.Height);
                     break;
             }

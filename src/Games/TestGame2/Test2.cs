@@ -75,9 +75,9 @@ namespace GauntletFramework.Games.TestGame2
             }
             if (input.Action3 == AdvancedButtonState.Released)
             {
-                // Cycles through the input layouts and wraps to PhoneControlNone after the enum
-                // value 5.
-                if ((int)input.PhoneInputState >= 5)
+                // Cycles through the input layouts and wraps to PhoneControlNone after
+                // PhoneControlPauseBottom.
+                if (input.PhoneInputState >= PhoneInputState.PhoneControlPauseBottom)
                 {
                     input.PhoneInputState = PhoneInputState.PhoneControlNone;
                 }
@@ -90,7 +90,7 @@ namespace GauntletFramework.Games.TestGame2
             if (input.ActionPause == AdvancedButtonState.Released)
             {
                 // The pause state gets this state, so it can return here.
-                StaticGame.StateStack.PushState(new GauntletFramework.StateManagment.Loading.StatePause(this));
+                StaticGame.StateStack.PushState(new StatePause(this));
             }
         }
 

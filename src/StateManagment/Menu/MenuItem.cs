@@ -30,7 +30,7 @@ namespace GauntletFramework.StateManagment.Menu
             this.Font = Font ;
             this.Text = Text ;
             this.Center = Center ;
-            this.TextColor = new Color(1f,1f,1f) ;
+            this.TextColor = Color.White ;
             this.Target = Target;
 
             selected = false ;
@@ -74,7 +74,7 @@ namespace GauntletFramework.StateManagment.Menu
             this.Font = MenuState.MenuFont ;
             this.Text = Text ;
             this.Center = Vector2.Zero ;
-            this.TextColor = new Color ( 1f , 1f , 1f ) ;
+            this.TextColor = Color.White ;
             this.Target = Target ;
 
             selected = false ;
