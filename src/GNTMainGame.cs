@@ -102,16 +102,16 @@ namespace GauntletFramework
             // The bars are drawn after the states so that anything outside the title safe area is
             // covered; 1000 pixels overshoots any likely margin.
             Rectangle TopRectangle = new Rectangle(ss.X-1000, ss.Y-1000, ss.Width + 2000, 1000);
-            SpriteBatch.Draw(StaticGame.Game.MonoColor, TopRectangle, Color.Black);
+            SpriteBatch.Draw(MonoColor, TopRectangle, Color.Black);
 
             Rectangle BottomRectangle = new Rectangle(ss.X - 1000, ss.Y + ss.Height, ss.Width + 2000, 1000);
-            SpriteBatch.Draw(StaticGame.Game.MonoColor, BottomRectangle, Color.Black);
+            SpriteBatch.Draw(MonoColor, BottomRectangle, Color.Black);
 
             Rectangle LeftRectangle = new Rectangle(ss.X - 1000, ss.Y - 1000, 1000, ss.Height + 2000);
-            SpriteBatch.Draw(StaticGame.Game.MonoColor, LeftRectangle, Color.Black);
+            SpriteBatch.Draw(MonoColor, LeftRectangle, Color.Black);
 
             Rectangle RightRectangle = new Rectangle(ss.X + ss.Width, ss.Y - 1000, 1000, ss.Height + 2000);
-            SpriteBatch.Draw(StaticGame.Game.MonoColor, RightRectangle, Color.Black);
+            SpriteBatch.Draw(MonoColor, RightRectangle, Color.Black);
 
             //End of black line
 

@@ -70,7 +70,7 @@ namespace GauntletFramework
             {
                 Viewport Port = Game.GraphicsDevice.Viewport;
                 // Integer halves of the title safe area's size, offset by its top left corner.
-                return new Vector2(Port.TitleSafeArea.Width / 2 + Game.GraphicsDevice.Viewport.TitleSafeArea.X, Game.GraphicsDevice.Viewport.TitleSafeArea.Height / 2 + Game.GraphicsDevice.Viewport.TitleSafeArea.Y);
+                return new Vector2(Port.TitleSafeArea.Width / 2 + Port.TitleSafeArea.X, Port.TitleSafeArea.Height / 2 + Port.TitleSafeArea.Y);
             }
         }
 

@@ -329,10 +329,10 @@ namespace GauntletFramework.Input
                         // thirds, up and down the outer row thirds, so corners hit two arrows.
                         // Example: a 150-wide zone gives 50-wide side strips, the right one
                         // starting at X + 100.
-                        SetState(ref ArrowLeft, CurPos, PrePos, new Rectangle(ArrowZone.X, ArrowZone.Y, (int)(ArrowZone.Width / 3), ArrowZone.Height));
-                        SetState(ref ArrowRight, CurPos, PrePos, new Rectangle(ArrowZone.X + 2 * ArrowZone.Width / 3, ArrowZone.Y, (int)(ArrowZone.Width / 3), ArrowZone.Height));
-                        SetState(ref ArrowUp, CurPos, PrePos, new Rectangle(ArrowZone.X, ArrowZone.Y, ArrowZone.Width, (int)(ArrowZone.Height / 3)));
-                        SetState(ref ArrowDown, CurPos, PrePos, new Rectangle(ArrowZone.X, ArrowZone.Y + 2 * ArrowZone.Height / 3, ArrowZone.Width, (int)(ArrowZone.Height / 3)));
+                        SetState(ref ArrowLeft, CurPos, PrePos, new Rectangle(ArrowZone.X, ArrowZone.Y, ArrowZone.Width / 3, ArrowZone.Height));
+                        SetState(ref ArrowRight, CurPos, PrePos, new Rectangle(ArrowZone.X + 2 * ArrowZone.Width / 3, ArrowZone.Y, ArrowZone.Width / 3, ArrowZone.Height));
+                        SetState(ref ArrowUp, CurPos, PrePos, new Rectangle(ArrowZone.X, ArrowZone.Y, ArrowZone.Width, ArrowZone.Height / 3));
+                        SetState(ref ArrowDown, CurPos, PrePos, new Rectangle(ArrowZone.X, ArrowZone.Y + 2 * ArrowZone.Height / 3, ArrowZone.Width, ArrowZone.Height / 3));
 
                         // Action button hit boxes are squares 0.4 of the action zone width, offset
                         // vertically from the arrow zone's Y, which matches the action zone's Y in

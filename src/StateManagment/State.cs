@@ -118,7 +118,6 @@ namespace GauntletFramework.StateManagment
             //draw children
             if (this.DrawChildren)
             {
-                var old = new List<DrawableGameComponent>(ChildList);
                 foreach (DrawableGameComponent hold in ChildList)
                 {
                     hold.Draw(gameTime);

@@ -258,7 +258,7 @@ namespace GauntletFramework.StateManagment
                 return;
 
             var State = States.Peek();
-            ((GameComponent)State).Update(gameTime);
+            State.Update(gameTime);
             // A finished state pops itself. For a transition this uncovers the state it was
             // leading to, and the EndTransition check in PopState decides whether another
             // transition is pushed.

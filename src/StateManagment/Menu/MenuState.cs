@@ -125,16 +125,12 @@ namespace GauntletFramework.StateManagment.Menu
 
                     if (TargetGameState != null)
                     {
-                        if (TargetGameState is State)
+                        if (TargetGameState is State S)
                         {
-                            State S = (State)TargetGameState;
-
                             StaticGame.StateStack.PushState(S);
                         }
-                        else if (TargetGameState is GauntletFramework.Games.GameStarter)
+                        else if (TargetGameState is GauntletFramework.Games.GameStarter GS)
                         {
-                            var GS = (GauntletFramework.Games.GameStarter)TargetGameState;
-
                             StaticGame.StateStack.PushState(GS.CreateGame());
                         }
                         else
