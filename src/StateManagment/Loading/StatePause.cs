@@ -25,10 +25,9 @@ namespace GauntletFramework.StateManagment.Loading
             if (PauseFont == null)
                 PauseFont = Game.Content.Load<SpriteFont>(@"GauntletBase\PauseFont");
             this.ParentState = ParentState;
-            BasicInput BI = StaticGame.BasicInput;
             // Remembers the layout at pause time so the Auto pause layout below can pick top or
             // bottom from it.
-            OldPIS = BI.PhoneInputState;
+            OldPIS = StaticGame.BasicInput.PhoneInputState;
         }
 
         public override bool StartTransition { get { return false; } }
