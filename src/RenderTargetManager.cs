@@ -23,7 +23,7 @@ namespace GauntletFramework
             RenderList = StaticGame.GraphicsDevice.GetRenderTargets();
 
             StaticGame.GraphicsDevice.SetRenderTarget(Target);
-            // Starts each redirected target from a half-alpha black.
+            // Starts each redirected target fully transparent: red .5, alpha 0.
             StaticGame.GraphicsDevice.Clear(new Color(.5f, 0, 0, 0));
         }
         public static void UnSetRenderTarget()
